@@ -18,7 +18,7 @@ namespace FitnessWPF
             
             InitializeComponent();
             this.parent = window;
-            Velberel.App.Language language = new Velberel.App.Language();
+            Language language = new Language();
             this.Title = language.str_about;
             versionLabel.Content = Update.currentVersion;
            

@@ -5,7 +5,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Velberel.App;
 
 namespace FitnessWPF
 {
@@ -156,19 +155,19 @@ namespace FitnessWPF
             switch (xAxisType)
             {
                 case DAYLY_TYPE:                 
-                    this.dateAxis = new DateTimeAxis(AxisPosition.Bottom, "", "HH") { MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None,  IntervalType = DateTimeIntervalType.Hours, IsZoomEnabled = false };
+                    this.dateAxis = new DateTimeAxis { Position = AxisPosition.Bottom, Title = "", StringFormat = "HH", MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None,  IntervalType = DateTimeIntervalType.Hours, IsZoomEnabled = false };
                     for (int i = 0; i < 24; i++)                   
                         this.categoryAxis.Labels.Add(i.ToString("D2"));
                     break;
 
                 case WEEKLY_TYPE:
-                    this.dateAxis = new DateTimeAxis(AxisPosition.Bottom, "", "MM/dd") { MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Days,  IsZoomEnabled = false };
+                    this.dateAxis = new DateTimeAxis { Position = AxisPosition.Bottom, Title = "", StringFormat = "MM/dd", MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Days,  IsZoomEnabled = false };
                     for (int i = 0; i < 7; i++)
                         this.categoryAxis.Labels.Add(startDate.AddDays(i).Month.ToString("D2") + "/" +  startDate.AddDays(i).Day.ToString("D2"));
                     break;
 
                 case MONTHLY_TYPE:
-                    this.dateAxis = new DateTimeAxis(AxisPosition.Bottom, "", "dd") { MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Days, IsZoomEnabled = false };
+                    this.dateAxis = new DateTimeAxis { Position = AxisPosition.Bottom, Title = "", StringFormat = "dd", MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Days, IsZoomEnabled = false };
                     // One label per day of the given month, so February in a leap year gets 29
                     // slots.
                     for (int i = 1; i <= DateTime.DaysInMonth(startDate.Year, startDate.Month); i++)
@@ -176,7 +175,7 @@ namespace FitnessWPF
                     break;
 
                 case YEARLY_TYPE:
-                    this.dateAxis = new DateTimeAxis(AxisPosition.Bottom, "", "MMM") { MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Months,  IsZoomEnabled = false };                 
+                    this.dateAxis = new DateTimeAxis { Position = AxisPosition.Bottom, Title = "", StringFormat = "MMM", MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, IntervalType = DateTimeIntervalType.Months,  IsZoomEnabled = false };                 
                     for (int i = 0; i < 12; i++)
                         this.categoryAxis.Labels.Add(System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.AbbreviatedMonthGenitiveNames[i]);
                     break;
@@ -188,7 +187,7 @@ namespace FitnessWPF
                 plotModel.Axes.Add(dateAxis);
 
             // AbsoluteMinimum of 0 stops the value axis from panning or zooming below zero.
-            LinearAxis axis1 = new LinearAxis(AxisPosition.Left, 0) { MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, Title = "", AbsoluteMinimum = 0, IsZoomEnabled =false };
+            LinearAxis axis1 = new LinearAxis { Position = AxisPosition.Left, Minimum = 0, MajorGridlineStyle = LineStyle.None, MinorGridlineStyle = LineStyle.None, Title = "", AbsoluteMinimum = 0, IsZoomEnabled =false };
        
             axis1.TickStyle = OxyPlot.Axes.TickStyle.None;
             axis1.IsPanEnabled = false;

@@ -8,7 +8,6 @@ using System.Diagnostics;
 
 using Microsoft.Win32;
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using System.Security.Principal;
 using Win32_Calls;
 

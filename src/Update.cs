@@ -9,6 +9,10 @@ namespace FitnessWPF
     {
         public static string currentVersion = "v1.3";
         /// <summary>
+        /// The update server's software folder: it holds the version list, and the update screen opens it.
+        /// </summary>
+        public static string softwareFolder = "http://updates.example/files/software/";
+        /// <summary>
         /// Returns the text of the first version element that follows a software element whose text
         /// is "MP710PCTool". Gives "" if none is found or on any network or XML error.
         /// </summary>
@@ -19,7 +23,7 @@ namespace FitnessWPF
             try
             {
                 String serverToolVersion="";
-                XmlTextReader xmlReader = new XmlTextReader("http://updates.example/files/software/ini.xml");
+                XmlTextReader xmlReader = new XmlTextReader(softwareFolder + "ini.xml");
                 // A null resolver stops the reader from fetching DTDs or external entities.
                 xmlReader.XmlResolver = null;
                 while (xmlReader.Read())
