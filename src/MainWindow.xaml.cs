@@ -263,7 +263,8 @@ namespace FitnessWPF
                 return;
 
             // One row for each period, newest first.
-            foreach (DataParsing.FitnessPoint point in DataParsing.TranslateTotalDataToPoint(fitnessData, dateType))
+            List<DataParsing.FitnessPoint> periods = DataParsing.TranslateTotalDataToPoint(fitnessData, dateType);
+            foreach (DataParsing.FitnessPoint point in periods)
             {
                 DateTime date = DateTimeAxis.ToDateTime(point.step_point.X);
                 FitnessListItem item = new FitnessListItem();
@@ -278,7 +279,7 @@ namespace FitnessWPF
                 item.MouseLeftButtonUp += (s, e) => ShowPeriod(date);
                 fitnessListPanel.Children.Add(item);
             }
-            ShowPeriod(DateTimeAxis.ToDateTime(DataParsing.TranslateTotalDataToPoint(fitnessData, dateType)[0].step_point.X));
+            ShowPeriod(DateTimeAxis.ToDateTime(periods[0].step_point.X));
         }
 
         static System.Windows.Point MeasurePoint(DataParsing.FitnessPoint point, int measure)
