@@ -244,9 +244,10 @@ namespace FitnessWPF
                 this.plotModel.Axes.RemoveAt(0);
                 this.plotModel.Axes.Insert(0, dateAxis);
 
-                // Fits the date axis to the span from the first to the last plotted point; assumes
-                // at least one point has been added, so an empty line series fails here.
-                this.plotModel.Axes[0].Zoom(this.lineSerie.Points[0].X, this.lineSerie.Points[ this.lineSerie.Points.Count - 1].X);
+                // Fits the date axis to the span from the first to the last plotted point; a period
+                // with no points keeps the axis as it is.
+                if (this.lineSerie.Points.Count > 0)
+                    this.plotModel.Axes[0].Zoom(this.lineSerie.Points[0].X, this.lineSerie.Points[ this.lineSerie.Points.Count - 1].X);
 
 
                 if (type == DAYLY_TYPE)

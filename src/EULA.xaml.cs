@@ -47,6 +47,10 @@ namespace FitnessWPF
             hyperlink_3.RequestNavigate += Hyperlink_RequestNavigate;
             hyperlink_3.Inlines.Add(@"http://www.codeproject.com/info/cpol10.aspx");
 
+            Hyperlink hyperlink_4 = new Hyperlink() { NavigateUri = new Uri(@"http://www.product-legal.example/Legal/?no=10") };
+            hyperlink_4.RequestNavigate += Hyperlink_RequestNavigate;
+            hyperlink_4.Inlines.Add(@"http://www.product-legal.example/Legal/?no=10");
+
             /////////////////////////////////////////////////////////
             /// Chinese
             /////////////////////////////////////////////////////////
@@ -94,7 +98,7 @@ namespace FitnessWPF
             eulaText.Inlines.Add("   and/or\n");
             eulaText.Inlines.Add("• Code Project Open License (CPOL).\n\n");
             eulaText.Inlines.Add("Customer may visit ");
-            eulaText.Inlines.Add(hyperlink_4_cht);
+            eulaText.Inlines.Add(hyperlink_4);
             eulaText.Inlines.Add(" to learn specifics of the open source components contained in the Licensed Software and the respective license terms thereof (“Open Source License”). In the event that this Agreement conflicts with the requirements of the above one or more Open Source License with respect to the use of the corresponding open source components, Customer agrees to be bound by such one or more  +Open Source License.");
 
             eulaText.Inlines.Add("\n\nDisclaimer.\nGALVONIA MAKES NO WARRANTY AND REPRESENTATIONS ABOUT THE SUITABILITY, RELIABILITY, AVAILABILITY, TIMELINESS, LACK OF VIRUSES OR OTHER HARMFUL COMPONENTS AND ACCURACY OF THE INFORMATION, LICENSED SOFTWARE, PRODUCTS, SERVICES AND RELATED GRAPHICS CONTAINED WITHIN THE LICENSED SOFTWARE FOR ANY PURPOSE. ALL SUCH INFORMATION, LICENSED SOFTWARE, PRODUCTS, SERVICES AND RELATED GRAPHICS ARE PROVIDED \"AS IS\" WITHOUT WARRANTY OF ANY KIND. GALVONIA HEREBY DISCLAIMS ALL WARRANTIES AND CONDITIONS WITH REGARD TO THIS INFORMATION, LICENSED SOFTWARE, PRODUCTS, SERVICES AND RELATED GRAPHICS, INCLUDING ALL IMPLIED WARRANTIES AND CONDITIONS OF MERCHANTABILITY, FITNESS FOR A PARTICULAR PURPOSE, WORKMANLIKE EFFORT, TITLE, AND NON-INFRINGEMENT. IN NO EVENT SHALL GALVONIA BE LIABLE FOR ANY DIRECT, INDIRECT, PUNITIVE, INCIDENTAL, SPECIAL, CONSEQUENTIAL DAMAGES OR ANY DAMAGES WHATSOEVER INCLUDING, WITHOUT LIMITATION, DAMAGES FOR LOSS OF USE, DATA OR PROFITS, ARISING OUT OF OR IN ANY WAY CONNECTION WITH THE USE, PERFORMANCE OR ACCURACY OF THE LICENSED SOFTWARE OR WITH THE DELAY OR INABILITY TO USE THE LICENSED SOFTWARE, OR THE PRODUCT WITH WHICH THE LICENSED SOFTWARE IS ASSOCIATED, WHETHER BASED ON CONTRACT, TORT, NEGLIGENCE, STRICT LIABILITY OR OTHERWISE, EVEN IF GALVONIA HAS BEEN ADVISED OF THE POSSIBILITY OF SUCH DAMAGES.");

@@ -761,7 +761,7 @@ namespace FitnessWPF
                     warning_convertafterstop = "Detener la reproducción de vídeo antes de la conversión.";
                     warning_novideoinqueue = "No hay archivos de vídeo en processo.";
                     warning_filenotexist = " El archivo no existe.";
-                    warning_nofolder = "El archivo no existe.";
+                    warning_nofolder = "La carpeta no existe.";
                     warning_selectdevfolder = "Please select a folder on your device";
                     warning_diskfreespacefull = "MP710 disk free space is not enough";  
                     break;

@@ -209,7 +209,14 @@ namespace FitnessWPF
         {
             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini"))
             {
+                // The file is made anew as UTF-16, as the constructor makes it, with the stored sync
+                // folder, which OK writes back only after a new pick.
+                string syncFolder = iniLib.IniReadValue("GalvoniaMP3PCToolSetting", "SyncFolder", AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini");
                 File.Delete(AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini");
+                StreamWriter creatini = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini", false, System.Text.Encoding.Unicode);
+                creatini.WriteLine(";設定檔");
+                creatini.Close();
+                iniLib.IniWriteValue("GalvoniaMP3PCToolSetting", "SyncFolder", syncFolder, AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini");
             }
             BarRadioButton.IsChecked = true;
             DateFormatComboBox.SelectedIndex = 0;

@@ -23,27 +23,29 @@ namespace FitnessWPF
             try
             {
                 String serverToolVersion="";
-                XmlTextReader xmlReader = new XmlTextReader(softwareFolder + "ini.xml");
-                // A null resolver stops the reader from fetching DTDs or external entities.
-                xmlReader.XmlResolver = null;
-                while (xmlReader.Read())
+                using (XmlTextReader xmlReader = new XmlTextReader(softwareFolder + "ini.xml"))
                 {
-                    if (xmlReader.NodeType == XmlNodeType.Element)
+                    // A null resolver stops the reader from fetching DTDs or external entities.
+                    xmlReader.XmlResolver = null;
+                    while (xmlReader.Read())
                     {
-                        if (xmlReader.Name == "software")
+                        if (xmlReader.NodeType == XmlNodeType.Element)
                         {
-                            // Moves onto the element's text node, since an element node's Value is
-                            // empty.
-                            xmlReader.Read();
-                            if (xmlReader.Value == "MP710PCTool")
+                            if (xmlReader.Name == "software")
                             {
-                                while (xmlReader.Read())
+                                // Moves onto the element's text node, since an element node's Value is
+                                // empty.
+                                xmlReader.Read();
+                                if (xmlReader.Value == "MP710PCTool")
                                 {
-                                    if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "version")
+                                    while (xmlReader.Read())
                                     {
-                                        xmlReader.Read();
-                                        serverToolVersion = xmlReader.Value;
-                                        return serverToolVersion;
+                                        if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "version")
+                                        {
+                                            xmlReader.Read();
+                                            serverToolVersion = xmlReader.Value;
+                                            return serverToolVersion;
+                                        }
                                     }
                                 }
                             }

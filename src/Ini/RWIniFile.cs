@@ -222,7 +222,7 @@ namespace Ini
 
             string[] result;
             uint maxBuffer = 32767; //Max size section = 32767
-            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer);
+            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
             {
@@ -254,7 +254,7 @@ namespace Ini
 
             string[] result;
             uint maxBuffer = 32767; //Max size section = 32767
-            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer);
+            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
             {
@@ -295,7 +295,7 @@ namespace Ini
 
             string[] result;
             uint maxBuffer = 32767; //Max size section = 32767 characters
-            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer);
+            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             // A null key makes GetPrivateProfileString return every key name in the section,
             // separated by nulls. The result is the character count.
@@ -337,7 +337,7 @@ namespace Ini
 
             string[] result;
             uint maxBuffer = 32767; //Max size section = 32767 characters
-            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer);
+            IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
             {
