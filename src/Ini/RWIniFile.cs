@@ -114,7 +114,7 @@ namespace Ini
             // A missing key yields "" because the default passed is "".
             StringBuilder temp = new StringBuilder(2048);
 
-            int i = GetPrivateProfileString(Section, Key, "", temp, 2048, this.path);
+            GetPrivateProfileString(Section, Key, "", temp, 2048, this.path);
 
             return temp.ToString();
         }
@@ -141,7 +141,7 @@ namespace Ini
             // path-field overload.
             StringBuilder temp = new StringBuilder(255);
 
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, inipath);
+            GetPrivateProfileString(Section, Key, "", temp, 255, inipath);
 
             return temp.ToString();
 
@@ -179,8 +179,7 @@ namespace Ini
                 // Runs even if the call throws, so the unmanaged buffer is always released.
                 Marshal.FreeCoTaskMem(pReturnedString);
             }
-            var returnstr = returnStr.ToString();
-            return returnstr.Split('\0');
+            return returnStr.ToString().Split('\0');
 
         }
 
@@ -221,14 +220,14 @@ namespace Ini
         {
 
             string[] result;
-            uint maxBuffer = 32767; //Max size section = 32767
+            uint maxBuffer = MaxSectionSize; //Max size section = 32767
             IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
             {
                 int bytesReturned = GetPrivateProfileSectionNames(pReturnedString, maxBuffer, inipath);
 
-                result = ConvertNullSeperatedStringToStringArray(pReturnedString, (int)bytesReturned);
+                result = ConvertNullSeperatedStringToStringArray(pReturnedString, bytesReturned);
 
 
 
@@ -253,14 +252,14 @@ namespace Ini
         {
 
             string[] result;
-            uint maxBuffer = 32767; //Max size section = 32767
+            uint maxBuffer = MaxSectionSize; //Max size section = 32767
             IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
             {
                 int bytesReturned = GetPrivateProfileSectionNames(pReturnedString, maxBuffer, path);
 
-                result = ConvertNullSeperatedStringToStringArray(pReturnedString, (int)bytesReturned);
+                result = ConvertNullSeperatedStringToStringArray(pReturnedString, bytesReturned);
 
 
 
@@ -294,7 +293,7 @@ namespace Ini
             }
 
             string[] result;
-            uint maxBuffer = 32767; //Max size section = 32767 characters
+            uint maxBuffer = MaxSectionSize; //Max size section = 32767 characters
             IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             // A null key makes GetPrivateProfileString return every key name in the section,
@@ -304,7 +303,7 @@ namespace Ini
                 //返回Key的buffer長度
                 int bytesReturned = GetPrivateProfileString(sectionName, null, null, pReturnedString, maxBuffer, inipath);
 
-                result = ConvertNullSeperatedStringToStringArray(pReturnedString, (int)bytesReturned);
+                result = ConvertNullSeperatedStringToStringArray(pReturnedString, bytesReturned);
 
             }
 
@@ -336,7 +335,7 @@ namespace Ini
             }
 
             string[] result;
-            uint maxBuffer = 32767; //Max size section = 32767 characters
+            uint maxBuffer = MaxSectionSize; //Max size section = 32767 characters
             IntPtr pReturnedString = Marshal.AllocCoTaskMem((int)maxBuffer * sizeof(char));
 
             try
@@ -344,7 +343,7 @@ namespace Ini
                 //返回Key的buffer長度
                 int bytesReturned = GetPrivateProfileString(sectionName, null, null, pReturnedString, maxBuffer, path);
 
-                result = ConvertNullSeperatedStringToStringArray(pReturnedString, (int)bytesReturned);
+                result = ConvertNullSeperatedStringToStringArray(pReturnedString, bytesReturned);
 
             }
 
