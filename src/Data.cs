@@ -344,9 +344,7 @@ namespace FitnessWPF
         /// </summary>
         public int Compare(DataParsing.FitnessData x, DataParsing.FitnessData y)
         {
-            System.DateTime inputDate = x.time;
-            System.DateTime outputDate = y.time;
-            return outputDate.CompareTo(inputDate);     //類似降冪
+            return y.time.CompareTo(x.time);     //類似降冪
         }
     }
 }

@@ -661,10 +661,7 @@ namespace FitnessWPF
                 return 1;
             else
             {
-                string a = x.fileName;
-                string b = y.fileName;
-
-                return Path.GetFileName(a).CompareTo(Path.GetFileName(b));
+                return Path.GetFileName(x.fileName).CompareTo(Path.GetFileName(y.fileName));
             }
         }
     }
@@ -687,10 +684,7 @@ namespace FitnessWPF
                 return 1;
             else
             {
-                int a = x.state; 
-                int b = y.state;
-
-                return a.CompareTo(b);
+                return x.state.CompareTo(y.state);
             }
             
         }
@@ -710,10 +704,7 @@ namespace FitnessWPF
                 return 1;
             else
             {
-                int a = x.itemIndex;
-                int b = y.itemIndex;
-
-                return a.CompareTo(b);
+                return x.itemIndex.CompareTo(y.itemIndex);
             }
 
         }
