@@ -65,9 +65,9 @@ namespace FitnessWPF
         private const int MONTHLY_TYPE = 2;
         private const int YEARLY_TYPE = 3;
 
-        private const int IN_QUEUE = 0;
-        private const int CONVERTING = 1;
-        private const int CONVERTED = 2;
+        internal const int IN_QUEUE = 0;
+        internal const int CONVERTING = 1;
+        internal const int CONVERTED = 2;
 
         const string iniSection = "GalvoniaMP3PCToolSetting";
         static readonly string iniPath = AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini";
@@ -676,11 +676,11 @@ namespace FitnessWPF
             {
                 return Path.GetFileName(y.path).CompareTo(Path.GetFileName(x.path));
             }
-            else if (x.state == 0 && y.state == 0)
+            else if (x.state == MainWindow.IN_QUEUE && y.state == MainWindow.IN_QUEUE)
                 return 0;
-            else if (x.state == 0)
+            else if (x.state == MainWindow.IN_QUEUE)
                 return -1;
-            else if (y.state == 0)
+            else if (y.state == MainWindow.IN_QUEUE)
                 return 1;
             else
             {
