@@ -60,13 +60,13 @@ namespace FitnessWPF
                         // The date is the year from bytes 6..7 (little-endian), the month from
                         // byte 2 and the day from byte 3. Out-of-range values make the DateTime
                         // constructor throw, and that ends the whole read.
-                        fd.time = new System.DateTime((int)((bytes[7] << 8) + bytes[6]), (int)bytes[2], (int)bytes[3]);
+                        fd.time = new System.DateTime((bytes[7] << 8) + bytes[6], bytes[2], bytes[3]);
                         // Bytes 24..27 are seconds added to midnight of that date, so 3600 gives
                         // 01:00.
                         fd.time = fd.time.AddSeconds((uint)((bytes[27] << 24) + (bytes[26] << 16) + (bytes[25] << 8) + bytes[24]));
 
                         fd.goal_value = (uint)((bytes[31] << 24) + (bytes[30] << 16) + (bytes[29] << 8) + bytes[28]);
-                        fd.goal_percent = (uint)bytes[4];
+                        fd.goal_percent = bytes[4];
                         data.Add(fd);
                     }
                 }
