@@ -22,7 +22,6 @@ namespace FitnessWPF
             
             try
             {
-                String serverToolVersion="";
                 using (XmlTextReader xmlReader = new XmlTextReader(softwareFolder + "ini.xml"))
                 {
                     // A null resolver stops the reader from fetching DTDs or external entities.
@@ -43,8 +42,7 @@ namespace FitnessWPF
                                         if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "version")
                                         {
                                             xmlReader.Read();
-                                            serverToolVersion = xmlReader.Value;
-                                            return serverToolVersion;
+                                            return xmlReader.Value;
                                         }
                                     }
                                 }
