@@ -41,7 +41,7 @@ namespace FitnessWPF
                 // right.
                 if (Compare(src.createTime[left], element))
                 {
-                    right = ++right;
+                    right++;
                     Swap(src, right, left);
                 }
             }
