@@ -69,9 +69,9 @@ namespace FitnessWPF
             array.createTime[a2] = tmpCreateTime;
         }
         // 從小排到大
-        private bool Compare(DateTime index1, DateTime index2)
+        private bool Compare(DateTime time1, DateTime time2)
         {
-            if (index1 < index2)
+            if (time1 < time2)
             {
                 return true;               
             }
