@@ -9,9 +9,9 @@ namespace FitnessWPF
     class Converter
     {
         nint parent;
-        public Converter(nint x)
+        public Converter(nint hwnd)
         {
-            parent = x;
+            parent = hwnd;
         }
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall)]
         extern static nint CreateMutex(nint lpMutexAttributes, bool bInitialOwner, string lpName);
