@@ -7,7 +7,6 @@ using System.Windows.Forms ;
 using MahApps.Metro.Controls;
 using Ini;
 using ComboBox = System.Windows.Controls.ComboBox;
-using RadioButton = System.Windows.Controls.RadioButton;
 
 namespace FitnessWPF
 {
@@ -174,11 +173,11 @@ namespace FitnessWPF
             // ImageQuality are written immediately; DateFormat and VideoFormat wait for OK.
             if (((ComboBox) sender).SelectedIndex != -1)
             {
-                if ((ComboBox)sender == VideoSizeComboBox)
+                if (sender == VideoSizeComboBox)
                 {
                     iniLib.IniWriteValue("GalvoniaMP3PCToolSetting", "VideoSize", VideoSizeComboBox.SelectedIndex.ToString(), AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini");
                 }
-                else if ((ComboBox)sender == IQComboBox)
+                else if (sender == IQComboBox)
                 {
                     iniLib.IniWriteValue("GalvoniaMP3PCToolSetting", "ImageQuality", IQComboBox.SelectedIndex.ToString(), AppDomain.CurrentDomain.BaseDirectory + "GalvoniaSetting.ini");
                 }
@@ -190,11 +189,11 @@ namespace FitnessWPF
         /// </summary>
         private void RadioButton_Check(object sender, RoutedEventArgs e)
         {
-            if ((RadioButton)sender == BarRadioButton)
+            if (sender == BarRadioButton)
             {
                 FitnessDataChartType = 0;
             }
-            else if ((RadioButton)sender == LineRadioButton)
+            else if (sender == LineRadioButton)
             {
                 FitnessDataChartType = 1;
             }
