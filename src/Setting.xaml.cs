@@ -120,7 +120,7 @@ namespace FitnessWPF
             BarRadioButton.Content = language.str_bar;
             LineRadioButton.Content = language.str_line;
             // button text
-            textBox.Text = language.str_reset;
+            resetTextBlock.Text = language.str_reset;
             videoGroupBox.Header = language.str_video;
             displayGroupBox.Header = language.str_display;
 
