@@ -113,10 +113,10 @@ namespace FitnessWPF
             IQComboBoxItem1.Content = language.str_high;
             IQComboBoxItem2.Content = language.str_medium;
             IQComboBoxItem3.Content = language.str_low;
-            ComboBoxItem1.Content = language.str_daily;
-            ComboBoxItem2.Content = language.str_weekly;
-            ComboBoxItem3.Content = language.str_monthly;
-            ComboBoxItem4.Content = language.str_yearly;
+            DateFormatComboBoxItem1.Content = language.str_daily;
+            DateFormatComboBoxItem2.Content = language.str_weekly;
+            DateFormatComboBoxItem3.Content = language.str_monthly;
+            DateFormatComboBoxItem4.Content = language.str_yearly;
             BarRadioButton.Content = language.str_bar;
             LineRadioButton.Content = language.str_line;
             // button text
