@@ -124,7 +124,7 @@ namespace FitnessWPF
             videoGroupBox.Header = language.str_video;
             displayGroupBox.Header = language.str_display;
 
-            // 影片格式 zzz
+            // 影片格式
             videoFormatLabel.Content = language.str_videoformat;
 
             // 同步
