@@ -7,10 +7,10 @@ namespace FitnessWPF
 {
     public class DataParsing
     {
-        const int DAYLY_TYPE = 0;
-        const int WEEKLY_TYPE = 1;
-        const int MONTHLY_TYPE = 2;
-        const int YEARLY_TYPE = 3;
+        internal const int DAYLY_TYPE = 0;
+        internal const int WEEKLY_TYPE = 1;
+        internal const int MONTHLY_TYPE = 2;
+        internal const int YEARLY_TYPE = 3;
 
         public struct FitnessData
         {

@@ -61,10 +61,6 @@ namespace FitnessWPF
         public static int syncNumAll;
         public static int syncNumFinish;
 
-        private const int WEEKLY_TYPE = 1;
-        private const int MONTHLY_TYPE = 2;
-        private const int YEARLY_TYPE = 3;
-
         internal const int IN_QUEUE = 0;
         internal const int CONVERTING = 1;
         internal const int CONVERTED = 2;
@@ -268,7 +264,7 @@ namespace FitnessWPF
             {
                 DateTime date = DateTimeAxis.ToDateTime(point.step_point.X);
                 FitnessListItem item = new FitnessListItem();
-                item.TimeLabel.Content = dateType == YEARLY_TYPE ? date.ToString("yyyy") : dateType == MONTHLY_TYPE ? date.ToString("yyyy/MM") : date.ToShortDateString();
+                item.TimeLabel.Content = dateType == DataParsing.YEARLY_TYPE ? date.ToString("yyyy") : dateType == DataParsing.MONTHLY_TYPE ? date.ToString("yyyy/MM") : date.ToShortDateString();
                 item.DurationLabel.Content = FormatTime(point.sport_time_point.Y);
                 item.DistanceLabel.Content = point.distance_point.Y.ToString("0.00");
                 item.StepLabel.Content = point.step_point.Y;
@@ -315,7 +311,7 @@ namespace FitnessWPF
             List<DataParsing.FitnessPoint> points = DataParsing.TranslateDataToPoint(fitnessData, dateType, date);
             chart.ClearSeries();
             // A week's points and labels start on its Sunday.
-            chart.SetUpModel(dateType, chartType, dateType == WEEKLY_TYPE ? date.AddDays(-(int)date.DayOfWeek) : date);
+            chart.SetUpModel(dateType, chartType, dateType == DataParsing.WEEKLY_TYPE ? date.AddDays(-(int)date.DayOfWeek) : date);
             for (int i = 0; i < 4; i++)
             {
                 double total = 0;
